@@ -1,6 +1,7 @@
 namespace QUtils.Tests {
     using System;
     using System.Collections.Generic;
+    using System.IO;
     using Xunit;
 
     [Collection("QLog")]
@@ -49,6 +50,25 @@ namespace QUtils.Tests {
             QLog.E(e, "T");
             Assert.Same(e, recorder.LastMsg);
             Assert.StartsWith("Err T ", Assert.Single(recorder.Calls));
+        }
+
+        [Fact]
+        public void UnityLoggerIsTheDefaultAndWritesTagAndMessageToUnitysConsole() {
+            QLog.Logger = savedLogger;
+            Assert.IsType<UnityLogger>(QLog.Logger);
+            TextWriter stdout = Console.Out, stderr = Console.Error;
+            StringWriter output = new StringWriter(), err = new StringWriter();
+            Console.SetOut(output);
+            Console.SetError(err);
+            try {
+                QLog.I("info", "T"); QLog.W("warn", "T"); QLog.E("error", "T");
+            }
+            finally {
+                Console.SetOut(stdout);
+                Console.SetError(stderr);
+            }
+            Assert.Equal("T info" + Environment.NewLine, output.ToString());
+            Assert.Equal($"Warning: T warn{Environment.NewLine}Error: T error{Environment.NewLine}", err.ToString());
         }
     }
 }

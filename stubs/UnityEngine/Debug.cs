@@ -1,0 +1,11 @@
+// Stand-in for the Unity engine's Debug console, for running the library outside Unity.
+namespace UnityEngine {
+    using System;
+
+    public static class Debug {
+        public static void Log(object message) { Console.Out.WriteLine(message); }
+        public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + message); }
+        public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
+        public static void LogException(Exception exception) { Console.Error.WriteLine(exception); }
+    }
+}
