@@ -29,6 +29,7 @@ namespace QUtils.Tests {
         }
 
         List<string> LogAll(QLog.Level min, QLog.Level max) {
+            recorder.Calls.Clear();
             QLog.MinimumLevel = min;
             QLog.MaximumLevel = max;
             QLog.D("d", "T"); QLog.I("i", "T"); QLog.W("w", "T"); QLog.E("e", "T");
@@ -38,9 +39,7 @@ namespace QUtils.Tests {
         [Fact]
         public void OnlyLevelsBetweenMinimumAndMaximumReachTheirMethod() {
             Assert.Equal(new[] { "Debug T d", "Info T i", "Warn T w", "Err T e" }, LogAll(QLog.Level.Debug, QLog.Level.Error));
-            recorder.Calls.Clear();
             Assert.Equal(new[] { "Info T i", "Warn T w" }, LogAll(QLog.Level.Info, QLog.Level.Warn));
-            recorder.Calls.Clear();
             Assert.Empty(LogAll(QLog.Level.Error, QLog.Level.Debug));
         }
 
