@@ -9,7 +9,7 @@ namespace QUtils {
     }
 
     public static class QLog {
-        public enum Level : byte { Debug = (0), Info = (1), Warn = (2), Error = (3) } // 枚举类型
+        public enum Level : byte { Debug = 0, Info = 1, Warn = 2, Error = 3 } // 枚举类型
         
         public static ILogger Logger;        // log then pass to logger
 
