@@ -7,7 +7,7 @@ namespace QUtils {
         private static System.Action<object> Debug_Log;
         private static System.Action<object> Debug_LogWarn;
         private static System.Action<object> Debug_LogErr;
-        private static System.Action<System.Exception> Debug_LogExecption;
+        private static System.Action<System.Exception> Debug_LogException;
 
         static UnityLogger() {  // type & methods are looked up at runtime on first use
             try {
@@ -18,7 +18,7 @@ namespace QUtils {
                 Debug_Log = (System.Action<object>)type.GetMethod("Log", new System.Type[] { typeof(object) }).CreateDelegate(typeof(System.Action<object>));
                 Debug_LogWarn = (System.Action<object>)type.GetMethod("LogWarning", new System.Type[] { typeof(object) }).CreateDelegate(typeof(System.Action<object>));
                 Debug_LogErr = (System.Action<object>)type.GetMethod("LogError", new System.Type[] { typeof(object) }).CreateDelegate(typeof(System.Action<object>));
-                Debug_LogExecption = (System.Action<System.Exception>)type.GetMethod("LogException", new System.Type[] { typeof(System.Exception) }).CreateDelegate(typeof(System.Action<System.Exception>));
+                Debug_LogException = (System.Action<System.Exception>)type.GetMethod("LogException", new System.Type[] { typeof(System.Exception) }).CreateDelegate(typeof(System.Action<System.Exception>));
             }
             catch (System.Exception) { }   // don't use QLog.E in static constructor
         }
